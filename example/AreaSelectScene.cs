@@ -112,15 +112,16 @@ public class AreaSelectScene
     /// A tap: nothing unless the object is active with its parents and its Button interactable, and, for
     /// a button that filters raycasts, the point (its own position when none is given) passes the filter.
     /// Every tap, and one on empty space (name null), presses mouse button 0 and runs one frame. False for
-    /// a name that is not in the scene.
+    /// a name that is not in the loaded level.
     /// </summary>
     public bool Click(string name = null, Vector2? point = null)
     {
-        if (name != null && !objects.ContainsKey(name))
+        GameObject target = null;
+        if (name != null && !(objects.TryGetValue(name, out target) && target))
         {
             return false;
         }
-        Button button = name == null ? null : objects[name].GetComponent<Button>();
+        Button button = target ? target.GetComponent<Button>() : null;
         if (button && button.interactable && GameObject.Find(name) == button.gameObject
             && (!(button is ICanvasRaycastFilter filter) || filter.IsRaycastLocationValid(point ?? button.transform.position, null)))
         {

@@ -140,8 +140,9 @@ public class AreaSelectTests : IDisposable
         scene.Click("menu_button");
         scene.Click("title_button");
         Assert.Equal("Title", Application.loadedLevelName);
+        Application.LoadLevel("Main");
         screen.ReturnTitleScene();
-        Assert.Equal("Title", Application.loadedLevelName);
+        Assert.Equal("Main", Application.loadedLevelName);
     }
 
     [Fact]
