@@ -55,11 +55,13 @@ public class AreaSelectScene
         UnityAction[] open = { screen.Area1Button, screen.Area2Button, screen.Area3Button, screen.Area4Button, screen.Area5Button };
         UnityAction[] fly = { cam.ButtonCamera, cam.Stage2Camera, cam.Stage3Camera, cam.Stage4Camera, cam.Stage5Camera };
         Action<int>[] mark = { cam.OnBtnClick, cam.OnBtnClick2, cam.OnBtnClick3, cam.OnBtnClick4, cam.OnBtnClick5 };
+        Button[] areaButtons = new Button[5];
         Button[][] stages = new Button[5][];
         for (int area = 1; area <= 5; area++)
         {
             GameObject areaButton = Make("area_" + area + "_button", canvas, 0f, 100f * area);
             ButtonArea.CircleButton circle = areaButton.AddComponent<ButtonArea.CircleButton>();
+            areaButtons[area - 1] = circle;
             AreaButtonManager areaManager = areaButton.AddComponent<AreaButtonManager>();
             areaManager.areaId = area;
             circle.interactable = area == 1;
@@ -87,7 +89,7 @@ public class AreaSelectScene
         }
         Wire(screen);
         Wire(cam);
-        manager.areaButtons = Enumerable.Range(1, 5).Select(a => objects["area_" + a + "_button"].GetComponent<Button>()).ToArray();
+        manager.areaButtons = areaButtons;
         manager.stage1Buttons = stages[0];
         manager.stage2Buttons = stages[1];
         manager.stage3Buttons = stages[2];
