@@ -25,9 +25,9 @@ public class TiliAnimationTest : MonoBehaviour
 
         animInfo = animator.GetCurrentAnimatorStateInfo(0);
 
-        // A click sets isJump. It is cleared on any frame where the current state has not finished
-        // its first loop.
-        if (animInfo.normalizedTime < 1.0f)
+        // A click sets isJump. It is cleared on a later frame where the current state has not finished
+        // its first loop, so that the animator sees the click first.
+        if (animInfo.normalizedTime < 1.0f && !Input.GetMouseButtonDown(0))
         {
             animator.SetBool("isJump", false);
         }

@@ -250,6 +250,8 @@ public class AreaSelectTests : IDisposable
     {
         Run();
         scene.Click();
+        Assert.True(Animator("tili").bools["isJump"]);
+        scene.Wait(AreaSelectScene.FrameTime);
         Assert.False(Animator("tili").bools["isJump"]);
         scene.Wait(1f);
         scene.Click();
