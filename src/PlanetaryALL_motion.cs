@@ -3,8 +3,7 @@ using UnityEngine;
 public class PlanetaryALL_motion : MonoBehaviour {
     /*
        caution:
-       進行方向が逆のため、数値にマー
-       イナスを
+       進行方向が逆のため、数値にマイナスを
        付ける。
        あとは惑星の大きさに合わせる。
        */
