@@ -77,13 +77,13 @@ public class AreaSelectScene
             stages[area - 1] = new Button[10];
             for (int stage = 1; stage <= 10; stage++)
             {
-                int area1 = area, stageId = stage;
+                int areaId = area, stageId = stage;
                 GameObject stageButton = Make("stage_button" + area + "_" + stage, view, 10f * stage, 100f * area + 10f);
                 StageButtonManager stageManager = stageButton.AddComponent<StageButtonManager>();
                 stageManager.stageId = stage;
                 Button button = stages[area - 1][stage - 1] = stageButton.AddComponent<Button>();
                 button.interactable = stage == 1;
-                button.onClick.AddListener(() => mark[area1 - 1](stageId));
+                button.onClick.AddListener(() => mark[areaId - 1](stageId));
                 button.onClick.AddListener(stageManager.SetStageIdToDataManager);
             }
         }
